@@ -223,16 +223,16 @@ public class TapdaqAd : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// For example, tag "Shop" gives "TAPDAQ:Shop:", and the small 1x1 type always uses "MainMenu"
+	/// For example, tag "Shop" gives "TAPDAQ:Shop", and the small 1x1 type always uses "MainMenu"
 	/// in place of the tag.
 	/// </summary>
 	private string getBasGAString(string pTag,TDNativeAdType pCurrentNativeAdType)
 	{
 		DesingEvent = "TAPDAQ:";
 		if (pCurrentNativeAdType == TDNativeAdType.TDNativeAdType1x1Small) {
-			DesingEvent = DesingEvent + "MainMenu" + ":";
+			DesingEvent = DesingEvent + "MainMenu";
 		} else {
-			DesingEvent = DesingEvent + pTag + ":";
+			DesingEvent = DesingEvent + pTag;
 		}
 		return DesingEvent;
 	}
