@@ -50,7 +50,7 @@ public static class Scene {
 		return ad;
 	}
 
-	// At (0, 0, 0); it needs an object tagged "PlayerTank".
+	// At (0, 0, 0); needs an object tagged "PlayerTank".
 	public static Zombie zombie()
 	{
 		Zombie zombie = new GameObject("Zombie").AddComponent<Zombie>();

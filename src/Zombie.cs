@@ -7,6 +7,7 @@ public class Zombie : MonoBehaviour {
 	public  NavMeshAgent navAgent;
 	public  ZombieAnimationHandler animHandler;
 	public  bool isReached;
+	ZombieAnimationHandler.AnimState prevAnim;
 
 	// Use this for initialization
 	void Start () {
@@ -45,8 +46,9 @@ public class Zombie : MonoBehaviour {
 	}
 
 	IEnumerator HitAnimationWithRecover(){
-		// Remembered so the earlier animation resumes after the 0.5 second flinch.
-		ZombieAnimationHandler.AnimState prevAnim = animHandler.currAnim;
+		// Remembered outside a flinch, so the earlier animation resumes after it.
+		if(animHandler.currAnim != ZombieAnimationHandler.AnimState.Hit)
+			prevAnim = animHandler.currAnim;
 		animHandler.playAnimation (ZombieAnimationHandler.AnimState.Hit);
 		yield return new WaitForSeconds (0.5f);
 		animHandler.playAnimation (prevAnim);

@@ -39,5 +39,10 @@ public class ZombieTests {
 		Assert.Equal("Hit", zombie.animHandler.anim.played[^1]);
 		Thread.Sleep(700);
 		Assert.Equal(new[] { "Walk", "Attack", "Hit", "Attack" }, zombie.animHandler.anim.played);
+		zombie.OnHit();
+		Thread.Sleep(200);
+		zombie.OnHit();
+		Thread.Sleep(700);
+		Assert.Equal("Attack", zombie.animHandler.anim.played[^1]);
 	}
 }
