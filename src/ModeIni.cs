@@ -26,12 +26,12 @@ public class ModeIni : MonoBehaviour {
 		{
 			// Bar width is the saved level out of thirteen, so level 13 fills it and level 6 gives
 			// about 0.46; anything above 13 overruns the bar.
-			Levelbar.localScale = new Vector3(((float)(PreferenceManager.getEscapeLevel())/13),1,1);
+			Levelbar.localScale = new Vector3((float)PreferenceManager.getEscapeLevel()/13,1,1);
 			Levelvalue.text = PreferenceManager.getEscapeLevel().ToString();	
 			
 		}
 		else
-		{	 Levelbar.localScale = new Vector3(((float)(PreferenceManager.getRiotLevel())/13),1,1);
+		{	 Levelbar.localScale = new Vector3((float)PreferenceManager.getRiotLevel()/13,1,1);
 			 Levelvalue.text = PreferenceManager.getRiotLevel().ToString();
 			 
 		}
