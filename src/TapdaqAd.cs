@@ -30,7 +30,7 @@ public class TapdaqAd : MonoBehaviour {
 
 	public static OnAdClose OnPlayHaven2Gone;
 
-	private string DesingEvent;
+	private string DesignEvent;
 	public float waitCounterToLoadImage = 7f;
 
 
@@ -199,42 +199,42 @@ public class TapdaqAd : MonoBehaviour {
 	#region TDUnity_test_code
 	private void LogGAEventForAdLoadRequest(string pTag,TDNativeAdType pCurrentNativeAdType)
 	{
-		TapdaqManager.LogGAEvent(getBasGAString(pTag,pCurrentNativeAdType)+":Request");
+		TapdaqManager.LogGAEvent(getBaseGAString(pTag,pCurrentNativeAdType)+":Request");
 	}
 
 	private void LogGAEventForAdLoadSuccess(string pTag,TDNativeAdType pCurrentNativeAdType)
 	{
-		TapdaqManager.LogGAEvent(getBasGAString(pTag,pCurrentNativeAdType)+":Loaded");
+		TapdaqManager.LogGAEvent(getBaseGAString(pTag,pCurrentNativeAdType)+":Loaded");
 	}
 
 	private void LogGAEventForAdShow(string pTag,TDNativeAdType pCurrentNativeAdType)
 	{
-		TapdaqManager.LogGAEvent(getBasGAString(pTag,pCurrentNativeAdType)+":Show");
+		TapdaqManager.LogGAEvent(getBaseGAString(pTag,pCurrentNativeAdType)+":Show");
 	}
 
 	private void LogGAEventForAdClick(string tapObject,string pTag,TDNativeAdType pCurrentNativeAdType)
 	{
-		TapdaqManager.LogGAEvent(getBasGAString(pTag,pCurrentNativeAdType)+":Click");
+		TapdaqManager.LogGAEvent(getBaseGAString(pTag,pCurrentNativeAdType)+":Click");
 	}
 
 	private void LogGAEventForAdClose(string tapObject, string pTag,TDNativeAdType pCurrentNativeAdType)
 	{
-		TapdaqManager.LogGAEvent(getBasGAString(pTag,pCurrentNativeAdType)+":Close");
+		TapdaqManager.LogGAEvent(getBaseGAString(pTag,pCurrentNativeAdType)+":Close");
 	}
 
 	/// <summary>
 	/// For example, tag "Shop" gives "TAPDAQ:Shop", and the small 1x1 type always uses "MainMenu"
 	/// in place of the tag.
 	/// </summary>
-	private string getBasGAString(string pTag,TDNativeAdType pCurrentNativeAdType)
+	private string getBaseGAString(string pTag,TDNativeAdType pCurrentNativeAdType)
 	{
-		DesingEvent = "TAPDAQ:";
+		DesignEvent = "TAPDAQ:";
 		if (pCurrentNativeAdType == TDNativeAdType.TDNativeAdType1x1Small) {
-			DesingEvent = DesingEvent + "MainMenu";
+			DesignEvent = DesignEvent + "MainMenu";
 		} else {
-			DesingEvent = DesingEvent + pTag;
+			DesignEvent = DesignEvent + pTag;
 		}
-		return DesingEvent;
+		return DesignEvent;
 	}
 
 
